@@ -1,0 +1,73 @@
+using UnityEngine;
+
+	public class Next_btn : MonoBehaviour {
+
+	private Ray ray;
+	
+	public Texture image1;
+	public Texture image2;
+	public GameObject maincamera;
+	public GameObject playsound;
+	public static float posx=0;
+	public GameObject Track1;
+	public AudioClip button_click_1;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// The raycast SendMessage in Update calls this, not Unity's own mouse events. It plays the
+	/// click and picks the texture from the shared toggle.
+	/// </summary>
+	void OnMouseDown1() { 
+		
+			maincamera.GetComponent<AudioSource>().audio.clip=button_click_1;
+	   		maincamera.GetComponent<AudioSource>().audio.Play();
+		
+			button_script.toogle=!button_script.toogle;
+			if(!button_script.toogle){
+				
+				renderer.material.mainTexture = image1;
+				}else {
+					renderer.material.mainTexture = image2;
+					maincamera=GameObject.Find("Main Camera");
+			}
+		
+		
+		// posx is static and shared with back_btn: each press here shifts Track1 0.1 left, and
+		// each back press shifts it 0.1 right.
+		posx +=-0.1f;
+		Track1.transform.position = new Vector3(posx,-0.1691908f,-9.131985f);
+		print(Track1.transform.position.x);
+		
+		
+	}
+	// Update is called once per frame
+	void Update () {
+		
+		
+
+		
+		if(Input.GetMouseButtonDown(0)) { // if left button pressed...
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit ;
+			
+			
+
+			
+		if (Physics.Raycast(ray, out hit, 1000)) {
+		hit.collider.SendMessage("OnMouseDown1", SendMessageOptions.DontRequireReceiver);
+				
+   		}	
+			
+				
+				
+				
+		}
+				
+		
+	
+		}
+}
