@@ -128,22 +128,26 @@ public static class Example
 		return o;
 	}
 
+	/// <summary>A button whose script shows image1, then image2 while pressed, and plays the click on the camera.</summary>
+	static T Clickable<T>(string name, float x, float y, GameObject cam, GameObject parent = null) where T : MonoBehaviour, new()
+	{
+		T script = Button(name, x, y, parent).AddComponent<T>();
+		dynamic fields = script;
+		fields.image1 = Tex(name + "1");
+		fields.image2 = Tex(name + "2");
+		fields.maincamera = cam;
+		fields.button_click_1 = click;
+		return script;
+	}
+
 	static Texture2D Tex(string name) => new Texture2D { name = name };
 
 	static void Menu(GameObject cam)
 	{
 		cam.AddComponent<addsound>().Bgsound = new AudioClip { name = "music" };
-		button_Play play = Button("Play", 100, 100).AddComponent<button_Play>();
-		play.image1 = Tex("Play1");
-		play.image2 = Tex("Play2");
-		play.maincamera = cam;
-		play.button_click_1 = click;
+		button_Play play = Clickable<button_Play>("Play", 100, 100, cam);
 		play.count1 = "Tracks";
-		button_script1 levels = Button("Levels", 300, 100).AddComponent<button_script1>();
-		levels.image1 = Tex("Levels1");
-		levels.image2 = Tex("Levels2");
-		levels.maincamera = cam;
-		levels.button_click_1 = click;
+		button_script1 levels = Clickable<button_script1>("Levels", 300, 100, cam);
 		levels.count = "Levels";
 		Sound_btn sound = Button("Sound", 500, 100).AddComponent<Sound_btn>();
 		sound.soundOn = Tex("Sound1");
@@ -158,17 +162,9 @@ public static class Example
 		track.button_click_1 = click;
 		track.count = 2;
 		track.level_load = 1;
-		Next_btn next = Button("Next", 500, 100).AddComponent<Next_btn>();
-		next.image1 = Tex("Next1");
-		next.image2 = Tex("Next2");
-		next.maincamera = cam;
-		next.button_click_1 = click;
+		Next_btn next = Clickable<Next_btn>("Next", 500, 100, cam);
 		next.Track1 = strip;
-		back_btn back = Button("Back", 100, 100).AddComponent<back_btn>();
-		back.image1 = Tex("Back1");
-		back.image2 = Tex("Back2");
-		back.maincamera = cam;
-		back.button_click_1 = click;
+		back_btn back = Clickable<back_btn>("Back", 100, 100, cam);
 		back.Track1 = strip;
 	}
 
@@ -203,24 +199,12 @@ public static class Example
 		reset.cam1 = camera;
 
 		GameObject page = Place("ResumePage", 0, 0, -100);
-		pausebtn pause = Button("Pause", 100, 500).AddComponent<pausebtn>();
-		pause.image1 = Tex("Pause1");
-		pause.image2 = Tex("Pause2");
-		pause.maincamera = cam;
-		pause.button_click_1 = click;
+		pausebtn pause = Clickable<pausebtn>("Pause", 100, 500, cam);
 		pause.cam1 = camera;
 		pause.ResumePage = page;
-		Resum resume = Button("Resume", 300, 500, page).AddComponent<Resum>();
-		resume.image1 = Tex("Resume1");
-		resume.image2 = Tex("Resume2");
-		resume.maincamera = cam;
-		resume.button_click_1 = click;
+		Resum resume = Clickable<Resum>("Resume", 300, 500, cam, page);
 		resume.cam1 = camera;
-		button_script menu = Button("Menu", 500, 500, page).AddComponent<button_script>();
-		menu.image1 = Tex("Menu1");
-		menu.image2 = Tex("Menu2");
-		menu.maincamera = cam;
-		menu.button_click_1 = click;
+		button_script menu = Clickable<button_script>("Menu", 500, 500, cam, page);
 		menu.cam1 = camera;
 		menu.count = "Menu";
 

@@ -258,6 +258,8 @@ public class Jobs
 		Assert.DoesNotContain(Engine.objects, o => o.name == "Prefab");
 	}
 
+	// The rules and error paths that the jobs rest on.
+
 	[Fact]
 	public void BrakeHoldsWhileHeldAndLetsGoTheNextStep()
 	{
@@ -292,7 +294,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void GizmosWhilePlayingDrawOnlyWaylinesThatAreShown()
+	public void WhilePlayingOnlyShownWaylinesAreDrawn()
 	{
 		Load("Level 01");
 		ShowWayLines lines = Get("AICar").GetComponent<ShowWayLines>();
