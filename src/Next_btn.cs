@@ -57,7 +57,7 @@ using UnityEngine;
 			
 
 			
-		if (Physics.Raycast(ray, out hit, 1000)) {
+		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
 		hit.collider.SendMessage("OnMouseDown1", SendMessageOptions.DontRequireReceiver);
 				
    		}	

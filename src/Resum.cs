@@ -53,17 +53,17 @@ public class Resum : MonoBehaviour {
    		// Casts through cam1, not the main camera, up to 1000 units.
    		Ray ray = cam1.camera.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("mouseDown", SendMessageOptions.DontRequireReceiver);
    		
 				
    		}
 		}
-		if (Input.GetMouseButtonDown(0)) // if left button pressed...
+		if (Input.GetMouseButtonUp(0)) // if left button released...
 		{
    		Ray ray = cam1.camera.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("mouseUp", SendMessageOptions.DontRequireReceiver);
    		
 				

@@ -50,7 +50,7 @@ public class Track1 : MonoBehaviour {
 			
 
 			
-		if (Physics.Raycast(ray, out hit, 1000)) {
+		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
 			
 		hit.collider.SendMessage("OnMouseDown1", SendMessageOptions.DontRequireReceiver);
 			

@@ -49,7 +49,7 @@ public class back_btn : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) { // if left button pressed...
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit ;     
-			if (Physics.Raycast(ray, out hit, 1000)) {
+			if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
 						
 		hit.collider.SendMessage("OnMouseDown1", SendMessageOptions.DontRequireReceiver);
 			

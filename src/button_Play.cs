@@ -43,7 +43,7 @@ public class button_Play : MonoBehaviour {
 		{
    		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("MouseDown", SendMessageOptions.DontRequireReceiver);
    		
 				
@@ -55,7 +55,7 @@ public class button_Play : MonoBehaviour {
 		{
    		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("MouseUp", SendMessageOptions.DontRequireReceiver);
    		
 				

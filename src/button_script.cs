@@ -44,7 +44,7 @@ public class button_script : MonoBehaviour {
    		// Rays use cam1, so these buttons must be visible to that camera.
    		Ray ray = cam1.camera.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("mouseDown", SendMessageOptions.DontRequireReceiver);
    		
 				
@@ -55,7 +55,7 @@ public class button_script : MonoBehaviour {
 		{
    		Ray ray = cam1.camera.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("mouseUp", SendMessageOptions.DontRequireReceiver);
    		
 				

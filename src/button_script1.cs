@@ -41,18 +41,18 @@ public class button_script1 : MonoBehaviour {
 		{
    		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("MouseDown", SendMessageOptions.DontRequireReceiver);
    		
 				
    		}
 		}
-		// Released over another collider, mouseUp goes to that collider instead.
+		// Released over another collider, mouseUp is not sent.
 		if (Input.GetMouseButtonUp(0)) // if left button released...
 		{
    		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
    		RaycastHit hit ;
-   		if (Physics.Raycast(ray, out hit, 1000)) {
+   		if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
        		hit.collider.SendMessage("mouseUp", SendMessageOptions.DontRequireReceiver);
    		
 				

@@ -43,10 +43,9 @@ public class pausebtn : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 						Ray ray = cam1.camera.ScreenPointToRay (Input.mousePosition);
 						RaycastHit hit;
-						if (Physics.Raycast (ray, out hit, 1000)) {
-								// Every pausebtn instance raycasts and broadcasts each click, so
-								// with several in the scene one click reaches the hit collider
-								// once per instance.
+						if (Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
+								// Each pausebtn instance raycasts each click and sends it only
+								// to its own collider.
 								hit.collider.SendMessage ("mouseDown", SendMessageOptions.DontRequireReceiver);
 						}
 				}
@@ -54,7 +53,7 @@ public class pausebtn : MonoBehaviour {
 				if (Input.GetMouseButtonUp (0)) {
 						Ray ray = cam1.camera.ScreenPointToRay (Input.mousePosition);
 						RaycastHit hit;
-						if (Physics.Raycast (ray, out hit, 1000)) {
+						if (Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == gameObject) {
 								hit.collider.SendMessage ("mouseUp", SendMessageOptions.DontRequireReceiver);
 
 						}

@@ -47,7 +47,7 @@ public class Jobs
 		GameObject play = Get("Play");
 		Example.Command("press 100 100");
 		Assert.Equal("Play2", TextureOf(play));
-		Assert.Contains("Play click", output.ToString());
+		Assert.Equal(1, Printed("Play click"));
 		Example.Command("release");
 		Assert.Equal("Play1", TextureOf(play));
 		Assert.Equal("Tracks", Application.loadedLevelName);
@@ -108,7 +108,7 @@ public class Jobs
 		GameObject strip = Get("Track1");
 		Click(500, 100);
 		float left = strip.transform.position.x;
-		Assert.True(left < 0);
+		Assert.Equal(-0.1f, left, 4);
 		Assert.Equal(button_script.toogle ? "Next2" : "Next1", TextureOf(Get("Next")));
 		Click(100, 100);
 		Assert.True(strip.transform.position.x > left);
